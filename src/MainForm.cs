@@ -117,11 +117,8 @@ namespace StructuresPayItemStandardBuilder
         /// </summary>
         private string returnYearMappingFile(string year)
         {
-            structuresPayItemFilename = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().CodeBase);
+            structuresPayItemFilename = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
             structuresPayItemFilename = structuresPayItemFilename + @"\" + year + "StructuresPayItemToStandardReferences.xlsx";
-            // CodeBase is a file URI, so GetDirectoryName leaves a "file:\" prefix that must be
-            // removed to get a local path.
-            structuresPayItemFilename = structuresPayItemFilename.Replace(@"file:\", @"");
             return structuresPayItemFilename;
         }
 
