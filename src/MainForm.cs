@@ -870,7 +870,8 @@ namespace StructuresPayItemStandardBuilder
                 {
                     if (pdfDoc != null)
                     {
-                        pdfDoc.Close();
+                        // A document that got no pages, as when every download failed, throws on Close.
+                        try { pdfDoc.Close(); } catch (IOException) { result = false; }
                     }
                 }
             }
