@@ -521,6 +521,7 @@ namespace StructuresPayItemStandardBuilder
         /// </summary>
         private void downloadPDFFiles(string outputPdfFileName, bool IncludeCrosswalk = false)
         {
+            List<string> filenames = new List<string>();
             try
             {
                 // Both settings are ';'-separated lists. Split leaves an empty piece after a
@@ -573,7 +574,6 @@ namespace StructuresPayItemStandardBuilder
                 lblStatus.Text = "Preparing to download standards";
                 lblStatus.Visible = true;
 
-                List<string> filenames = new List<string>();
                 Cursor.Current = Cursors.WaitCursor;
                 bool includeCrosswalk = false;
 
@@ -595,8 +595,8 @@ namespace StructuresPayItemStandardBuilder
 
                         if (stdNo.ToLower().StartsWith("http"))
                         {
-                            pdfFilename = stdNo;
-                            pdfURI = pdfFilename;
+                            pdfFilename = Path.GetFileName(stdNo);
+                            pdfURI = stdNo;
                         }
                         else
                         {
@@ -661,8 +661,8 @@ namespace StructuresPayItemStandardBuilder
                 BuildBridgePDFList(triStateTreeView);
                 List<string> standardNumbersMissingFiles = new List<string>();
                 // Output goes to the folder named in textBoxPDFFilename, as one PDF and one list
-                // file per bridge.
-                MergePDFs(bridgePDFList, this.standardsList, textBoxPDFFilename.Text, filenames, prependPDFFilenames, appendPDFFilenames, crosswalkPath, checkBoxIncludeCrosswalk.Checked);
+                // file per bridge. The crosswalk goes in only when it was downloaded.
+                MergePDFs(bridgePDFList, this.standardsList, textBoxPDFFilename.Text, filenames, prependPDFFilenames, appendPDFFilenames, crosswalkPath, includeCrosswalk);
 
                 lblStatus.Text = "PDF Generation complete";
 
@@ -688,7 +688,13 @@ namespace StructuresPayItemStandardBuilder
                 DeleteTemporaryPDFFiles(filenames);
                 progressBar1.Visible = false;
             }
-            catch (Exception ex) { }
+            catch (Exception ex)
+            {
+                // buttonProcess_Click shows the error; the temp files and the progress bar go first.
+                DeleteTemporaryPDFFiles(filenames);
+                progressBar1.Visible = false;
+                throw;
+            }
         }
 
         /// <summary>
@@ -818,8 +824,8 @@ namespace StructuresPayItemStandardBuilder
 
         /// <summary>
         /// Writes "&lt;folder&gt;\&lt;bridge number&gt;.pdf", with the crosswalk first when
-        /// requested and then each standard in sorted text order. Standards whose temp file is
-        /// missing are skipped. Any exception stops the merge and returns false.
+        /// requested, then each standard in sorted text order, then the back PDFs. Standards whose
+        /// temp file is missing are skipped. Any exception stops the merge and returns false.
         /// </summary>
         public static bool CreateBridgePDF(KeyValuePair<string, List<string>> kvp, string pdfFolderName, IEnumerable<string> fileNames, List<string> prependPDFFilenames, List<string> appendPDFFilenames, string crosswalkPath, bool includeCrossWalk = false)
         {
@@ -858,6 +864,14 @@ namespace StructuresPayItemStandardBuilder
                             pdf.AddDocument(reader);
                             reader.Close();
                         }
+                    }
+
+                    // Back PDFs are web addresses, downloaded under their own file names.
+                    foreach (string appendPDF in appendPDFFilenames)
+                    {
+                        reader = new PdfReader(Path.GetTempPath() + Path.GetFileName(appendPDF));
+                        pdf.AddDocument(reader);
+                        reader.Close();
                     }
 
                 }

@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Text;
 using System.Windows.Forms;
 using iTextSharp.text.pdf;
@@ -77,6 +79,70 @@ namespace StructuresPayItemStandardBuilder.Tests
                 Assert.Equal(new[] { "Crosswalk:         Standard Number Index Crosswalk", "415-020: (21020) Bar Splice Lengths" },
                     File.ReadAllLines(Path.Combine(output, "890123.txt")));
                 Assert.False(File.Exists(Path.Combine(output, "890456.pdf")));
+            }
+        }
+
+        [Fact]
+        public void AFailedCrosswalkIsListedAndLeftOut()
+        {
+            string output;
+            using (MainForm form = Ready("2020/idx", out output))
+            {
+                Set(form, "crosswalkPath", new Uri(Path.Combine(ServerFolder, "2019/missing.pdf")).AbsoluteUri);
+                Get<CheckBox>(form, "checkBoxIncludeCrosswalk").Checked = true;
+                Check(form, new[] { "BRIDGE: 890123", " 415-  1-  3", "415-020" });
+                Assert.EndsWith("crosswalk.pdf\n", CloseMessage(Get<Button>(form, "buttonProcess").PerformClick));
+
+                Assert.Equal(new[] { "Standard 415-020" }, PageTitles(Path.Combine(output, "890123.pdf")));
+                Assert.Equal(new[] { "415-020: Bar Splice Lengths" }, File.ReadAllLines(Path.Combine(output, "890123.txt")));
+            }
+        }
+
+        [Fact]
+        public void BackPdfGivenAsAWebAddressComesLastInEachBridgePdf()
+        {
+            var settings = (SettingsBase)typeof(MainForm).Assembly.GetType("StructuresPayItemStandardBuilder.Properties.Settings").GetProperty("Default").GetValue(null);
+            var listener = new HttpListener();
+            listener.Prefixes.Add("http://127.0.0.1:8767/");
+            listener.Start();
+            listener.BeginGetContext(result =>
+            {
+                HttpListenerContext context = listener.EndGetContext(result);
+                byte[] pdf = File.ReadAllBytes(Path.Combine(ServerFolder, "2020/idx/455-010.pdf"));
+                context.Response.OutputStream.Write(pdf, 0, pdf.Length);
+                context.Response.Close();
+            }, null);
+            settings["autoIncludeBackPDFFilename"] = "http://127.0.0.1:8767/back/455-010.pdf;";
+            try
+            {
+                string output;
+                using (MainForm form = Ready("2020/idx", out output))
+                {
+                    Check(form, new[] { "BRIDGE: 890123", " 400-  2- 10", "400-010" });
+                    Assert.Null(CloseMessage(Get<Button>(form, "buttonProcess").PerformClick));
+
+                    Assert.Equal(new[] { "Standard 400-010", "Standard 455-010" }, PageTitles(Path.Combine(output, "890123.pdf")));
+                }
+            }
+            finally
+            {
+                settings["autoIncludeBackPDFFilename"] = "";
+                listener.Close();
+            }
+        }
+
+        [Fact]
+        public void AnOutputFolderGoneBeforeProcessIsReportedAndTheTempFilesGo()
+        {
+            string output;
+            using (MainForm form = Ready("2020/idx", out output))
+            {
+                Check(form, new[] { "BRIDGE: 890123", " 400-  2- 10", "400-010" });
+                Directory.Delete(output);
+                Assert.StartsWith("Output pdf file error: \n", CloseMessage(Get<Button>(form, "buttonProcess").PerformClick));
+
+                Assert.False(Get<ProgressBar>(form, "progressBar1").Visible);
+                Assert.False(File.Exists(Path.Combine(Path.GetTempPath(), "400-010.pdf")));
             }
         }
 
