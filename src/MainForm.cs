@@ -1214,6 +1214,7 @@ namespace StructuresPayItemStandardBuilder
 
         private void checkBoxShowEmptyPayitems_CheckStateChanged(object sender, EventArgs e)
         {
+            triStateTreeView.Nodes.Clear();
             buildTreeview(triStateTreeView.Nodes, bridgeList);
         }
 

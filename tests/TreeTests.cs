@@ -29,6 +29,11 @@ namespace StructuresPayItemStandardBuilder.Tests
                 Assert.All(Descendants(Tree(form).Nodes), n => Assert.Equal(0, n.StateImageIndex));
                 Assert.All(Descendants(Tree(form).Nodes), n => Assert.False(n.Checked));
                 Assert.False((bool)Call(form, "treeViewNodesSelected"));
+
+                // Showing pay items without standards rebuilds the tree, each bridge once.
+                Get<CheckBox>(form, "checkBoxShowEmptyPayitems").CheckState = CheckState.Checked;
+                Assert.Equal(3, Tree(form).Nodes.Count);
+                Assert.Equal(new[] { "101-1: Mobilization", " 450-  1-  1: Prestressed Beams" }, Node(form, "BRIDGE: 890456").Nodes.Cast<TreeNode>().Select(n => n.Text));
             }
         }
 
