@@ -960,15 +960,15 @@ namespace StructuresPayItemStandardBuilder
         }
 
         /// <summary>
-        /// Returns the first downloaded file whose path contains the standard number and exists on
-        /// disk. Returns "" when none does or the check throws.
+        /// Returns the first downloaded file named as the download names the standard's file, which
+        /// exists on disk. Returns "" when none does or the check throws.
         /// </summary>
         public static string GetStandardPDFFilename(string stdNumber, IEnumerable<string> fileNames)
         {
             stdNumber = GetStandardNumber(stdNumber);
             foreach (string fileName in fileNames)
             {
-                if (fileName.Contains(stdNumber))
+                if (Path.GetFileName(fileName) == (stdNumber + ".pdf").PadLeft(9, '0'))
                 {
                     string tempFilename = fileName;
                     try
@@ -1333,7 +1333,7 @@ namespace StructuresPayItemStandardBuilder
         {
             foreach (TreeNode bridgeNode in triStateTreeView.Nodes)
             {
-                if (bridgeNode.Text.StartsWith(bridgeNodePrefix + bridgeNumber))
+                if (bridgeNode.Text == bridgeNodePrefix + bridgeNumber)
                 {
                     TreeNode payItemSubnode = new TreeNode();
                     TreeNode standardNumberSubnode = new TreeNode();

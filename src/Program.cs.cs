@@ -56,19 +56,21 @@ namespace StructuresPayItemStandardBuilder
 
              try
              {
-                 Ping pingSender = new Ping();
-                 byte[] data = new byte[32];
-                 PingOptions options = new PingOptions();
-
-                 PingReply reply = pingSender.Send(urlName, timeout, data, options);
-
-                 if (reply != null)
+                 using (Ping pingSender = new Ping())
                  {
-                     return reply.Status == IPStatus.Success;
-                 }
-                 else
-                 {
-                     return false;
+                     byte[] data = new byte[32];
+                     PingOptions options = new PingOptions();
+
+                     PingReply reply = pingSender.Send(urlName, timeout, data, options);
+
+                     if (reply != null)
+                     {
+                         return reply.Status == IPStatus.Success;
+                     }
+                     else
+                     {
+                         return false;
+                     }
                  }
              }
              catch (Exception)

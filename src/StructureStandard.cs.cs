@@ -37,56 +37,58 @@ namespace StructuresPayItemStandardBuilder
         {
             List<StructuresStandard> structuresStandardsList = new List<StructuresStandard>();
 
-            XLWorkbook workbook = new XLWorkbook(filename);
-            IXLWorksheet worksheet = workbook.Worksheet(1);
-            int rowCount = 2;
-            var row = worksheet.Row(rowCount);
-
-            while (!row.IsEmpty())
+            using (XLWorkbook workbook = new XLWorkbook(filename))
             {
-                string payItemNumber = (string)row.Cell(1).Value;
-                string standardNumber = (string)row.Cell(3).Value;
-                string legacyStandardNumber = (string)row.Cell(4).Value;
-                string standardDescription = (string)row.Cell(5).Value;
-                string numberDescription = standardNumber + ": " + standardDescription;
-                // Entries are added even for rows without a pay item. Anything containing
-                // "delete", in any case, is left out here and below.
-                if(!structuresNumberDescriptionList.Contains(numberDescription) && !numberDescription.ToLower().Contains("delete")) structuresNumberDescriptionList.Add(numberDescription);
+                IXLWorksheet worksheet = workbook.Worksheet(1);
+                int rowCount = 2;
+                var row = worksheet.Row(rowCount);
 
-                if (payItemNumber != "" && standardNumber != "" && !numberDescription.ToLower().Contains("delete"))
+                while (!row.IsEmpty())
                 {
-                    StructuresStandard structuresStandard = new StructuresStandard(payItemNumber,
-                        standardNumber,legacyStandardNumber,standardDescription);
-                    // Goes-with standards sit in triplets from column F: number, legacy number,
-                    // description. With i = 6, 9, 12 these are F-H, I-K and L-N.
-                    int i = 6;
-                    bool done = false;
-                    while(done==false)
+                    string payItemNumber = (string)row.Cell(1).Value;
+                    string standardNumber = (string)row.Cell(3).Value;
+                    string legacyStandardNumber = (string)row.Cell(4).Value;
+                    string standardDescription = (string)row.Cell(5).Value;
+                    string numberDescription = standardNumber + ": " + standardDescription;
+                    // Entries are added even for rows without a pay item. Anything containing
+                    // "delete", in any case, is left out here and below.
+                    if(!structuresNumberDescriptionList.Contains(numberDescription) && !numberDescription.ToLower().Contains("delete")) structuresNumberDescriptionList.Add(numberDescription);
+
+                    if (payItemNumber != "" && standardNumber != "" && !numberDescription.ToLower().Contains("delete"))
                     {
-                        string addStandardNumber = (string)row.Cell(i).Value;
-                        // The triplets stop at the first one lacking a number or legacy number, or
-                        // whose number contains "delete". Later filled triplets in the row are
-                        // ignored. The description may be empty.
-                        if ((string)row.Cell(i).Value != "" && (string)row.Cell(i + 1).Value != "" && !addStandardNumber.ToLower().Contains("delete"))
+                        StructuresStandard structuresStandard = new StructuresStandard(payItemNumber,
+                            standardNumber,legacyStandardNumber,standardDescription);
+                        // Goes-with standards sit in triplets from column F: number, legacy number,
+                        // description. With i = 6, 9, 12 these are F-H, I-K and L-N.
+                        int i = 6;
+                        bool done = false;
+                        while(done==false)
                         {
-                            string addedStandardNumber = (string)row.Cell(i).Value;
-                            string addedLegacyStandardNumber = (string)row.Cell(i + 1).Value;
-                            string addedStandardDescription = (string)row.Cell(i + 2).Value;
-                            numberDescription = addedStandardNumber + ": " + addedStandardDescription;
-                            if (!structuresNumberDescriptionList.Contains(numberDescription) && !numberDescription.ToLower().Contains("delete")) structuresNumberDescriptionList.Add(numberDescription);
+                            string addStandardNumber = (string)row.Cell(i).Value;
+                            // The triplets stop at the first one lacking a number or legacy number, or
+                            // whose number contains "delete". Later filled triplets in the row are
+                            // ignored. The description may be empty.
+                            if ((string)row.Cell(i).Value != "" && (string)row.Cell(i + 1).Value != "" && !addStandardNumber.ToLower().Contains("delete"))
+                            {
+                                string addedStandardNumber = (string)row.Cell(i).Value;
+                                string addedLegacyStandardNumber = (string)row.Cell(i + 1).Value;
+                                string addedStandardDescription = (string)row.Cell(i + 2).Value;
+                                numberDescription = addedStandardNumber + ": " + addedStandardDescription;
+                                if (!structuresNumberDescriptionList.Contains(numberDescription) && !numberDescription.ToLower().Contains("delete")) structuresNumberDescriptionList.Add(numberDescription);
 
-                            StructuresStandard addedStructuresStandard = new StructuresStandard(
-                                "", addedStandardNumber, addedLegacyStandardNumber, addedStandardDescription);
-                            structuresStandard.goesWithStandards.Add(addedStructuresStandard);
+                                StructuresStandard addedStructuresStandard = new StructuresStandard(
+                                    "", addedStandardNumber, addedLegacyStandardNumber, addedStandardDescription);
+                                structuresStandard.goesWithStandards.Add(addedStructuresStandard);
+                            }
+                            else done = true;
+                            i += 3;
                         }
-                        else done = true;
-                        i += 3;
+                        structuresStandardsList.Add(structuresStandard);
                     }
-                    structuresStandardsList.Add(structuresStandard);
-                }
 
-                ++rowCount;
-                row = worksheet.Row(rowCount);
+                    ++rowCount;
+                    row = worksheet.Row(rowCount);
+                }
             }
 
             return structuresStandardsList;
