@@ -37,7 +37,7 @@ namespace StructuresPayItemStandardBuilder
         /// Base address of the standard PDFs for the chosen letting date. It always ends with '/'
         /// so a file name can be appended directly.
         /// </summary>
-        private string uri1 = "";
+        private string currentUri = "";
         Dictionary<string, string> yearURIList = new Dictionary<string, string>();
 
         private TriStateTreeView triStateTreeView;
@@ -67,7 +67,7 @@ namespace StructuresPayItemStandardBuilder
         /// <summary>
         /// Order matters: loadYearURI sets year, which picks the mapping workbook, and the
         /// standards are read before any control exists. Setting the two combo box indexes fires
-        /// their change handlers, so uri1 is set once more at the end from the final year and
+        /// their change handlers, so currentUri is set once more at the end from the final year and
         /// month.
         /// </summary>
         public MainForm(string mappingFileName)
@@ -88,7 +88,7 @@ namespace StructuresPayItemStandardBuilder
            
             triStateTreeView.AutoSize = true;
             triStateTreeView.Location = new Point(12, 95);
-            triStateTreeView.Name = "triStatetriStateTreeView";
+            triStateTreeView.Name = "triStateTreeView";
             triStateTreeView.Size = new System.Drawing.Size(755, 330);
             triStateTreeView.Anchor = (AnchorStyles)(AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right);
             triStateTreeView.TabIndex = 0;
@@ -103,7 +103,7 @@ namespace StructuresPayItemStandardBuilder
             // and index 6 in the month list is July.
             comboBoxYear.SelectedIndex = 1;
             comboBoxMonth.SelectedIndex = 6;
-            uri1 = setCurrentUri(yearURIList);
+            currentUri = setCurrentUri(yearURIList);
             buttonProcess.Enabled = false;
             lblStatus.Visible = false;
 
@@ -144,9 +144,9 @@ namespace StructuresPayItemStandardBuilder
                 monthYear = monthYearInt.ToString();
             }
 
-            int lastYearINt;
-            int.TryParse(monthYear, out lastYearINt);
-            int nextYear = lastYearINt + 1;
+            int lastYearInt;
+            int.TryParse(monthYear, out lastYearInt);
+            int nextYear = lastYearInt + 1;
             // Last two digits of the following year, e.g. 2024 gives "24".
             string nextYearString = nextYear.ToString().Substring(2);
 
@@ -584,13 +584,13 @@ namespace StructuresPayItemStandardBuilder
                         // Entries look like "number: description", and the text before ':' is the
                         // standard number.
                         int index = stdNo.IndexOf(':');
-                        string stdNOiso = stdNo;
+                        string stdNoIso = stdNo;
                         string pdfFilename = string.Empty;
                         string pdfURI = string.Empty;
 
                         if (index >= 0)
                         {
-                            stdNOiso = stdNo.Substring(0, index);
+                            stdNoIso = stdNo.Substring(0, index);
                         }
 
                         if (stdNo.ToLower().StartsWith("http"))
@@ -600,12 +600,12 @@ namespace StructuresPayItemStandardBuilder
                         }
                         else
                         {
-                            pdfFilename = stdNOiso + ".pdf";
+                            pdfFilename = stdNoIso + ".pdf";
                             // Names are zero-padded to nine characters including ".pdf". For
                             // example, "1234: x" gives "01234.pdf", while "20300.pdf" is already
                             // nine characters and stays unchanged.
                             pdfFilename = pdfFilename.PadLeft(9, '0');
-                            pdfURI = uri1 + pdfFilename;
+                            pdfURI = currentUri + pdfFilename;
                         }
 
                         lblStatus.Text = "Downloading: " + pdfURI;
@@ -704,11 +704,11 @@ namespace StructuresPayItemStandardBuilder
         private List<string> getPDFDownloadList()
         {
             List<string> stringList = new List<string>();
-            foreach (var item in this.triStateTreeView.Nodes)
+            foreach (TreeNode bridgeNode in this.triStateTreeView.Nodes)
             {
-                foreach (TreeNode bridgeNode in ((TreeNode)item).Nodes)
+                foreach (TreeNode payItemNode in bridgeNode.Nodes)
                 {
-                    foreach (TreeNode standardNode in ((TreeNode)bridgeNode).Nodes)
+                    foreach (TreeNode standardNode in payItemNode.Nodes)
                     {
                         if (standardNode.Checked)
                         {
@@ -1192,13 +1192,13 @@ namespace StructuresPayItemStandardBuilder
             {
                 FormAddStandard frm = new FormAddStandard(bridgeList, standardNumberDescriptionList);
                 TreeNode currentNode = triStateTreeView.SelectedNode;
-                string currenctBridgeNumber = "";
+                string currentBridgeNumber = "";
                 if (currentNode != null)
                 {
                     if (currentNode.Text.StartsWith("BRIDGE:"))
                     {
-                        currenctBridgeNumber = currentNode.Text.Replace("BRIDGE:", "").Trim();
-                        frm.comboBoxBridge.Text = currenctBridgeNumber;
+                        currentBridgeNumber = currentNode.Text.Replace("BRIDGE:", "").Trim();
+                        frm.comboBoxBridge.Text = currentBridgeNumber;
                     }
                 }
 
@@ -1268,13 +1268,13 @@ namespace StructuresPayItemStandardBuilder
                     List<PayItem> bridgePayItems = outvp.Value;
 
                     bool foundCustomPayitem = false;
-                    PayItem fund = null;
+                    PayItem customPayItem = null;
                     foreach (PayItem payitemIter in bridgePayItems)
                     {
                         if (payitemIter.payItemNumber == this.CustomPayitemString)
                         {
                             foundCustomPayitem = true;
-                            fund = payitemIter;
+                            customPayItem = payitemIter;
                             break;
 
                         }
@@ -1286,7 +1286,7 @@ namespace StructuresPayItemStandardBuilder
                             foreach (var item in listBoxCustomStandards.SelectedItems)
                             {
                                 StructuresStandard stdrd = new StructuresStandard(this.CustomPayitemString, item.ToString(), string.Empty, CustomStandardDescription); ;
-                                fund.standardsList.Add(stdrd);
+                                customPayItem.standardsList.Add(stdrd);
                                 InsertCustomStandardNode(bridgeNumber, item.ToString());
                             }
                         }
@@ -1396,7 +1396,7 @@ namespace StructuresPayItemStandardBuilder
         /// </summary>
         private void comboBoxYear_SelectedIndexChanged(object sender, EventArgs e)
         {
-            uri1 = setCurrentUri(yearURIList);
+            currentUri = setCurrentUri(yearURIList);
         }
 
         /// <summary>
@@ -1467,7 +1467,7 @@ namespace StructuresPayItemStandardBuilder
         /// </summary>
         private void comboBoxMonth_SelectedIndexChanged(object sender, EventArgs e)
         {
-            uri1 = setCurrentUri(yearURIList);
+            currentUri = setCurrentUri(yearURIList);
         }
     }
 }

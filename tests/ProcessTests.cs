@@ -22,7 +22,7 @@ namespace StructuresPayItemStandardBuilder.Tests
         {
             MainForm form = Start();
             LoadPayItemFile(form);
-            Set(form, "uri1", new Uri(Path.Combine(ServerFolder, idxFolder)).AbsoluteUri + "/");
+            Set(form, "currentUri", new Uri(Path.Combine(ServerFolder, idxFolder)).AbsoluteUri + "/");
             Set(form, "crosswalkPath", new Uri(Path.Combine(ServerFolder, "2019/crosswalk.pdf")).AbsoluteUri);
             output = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
             Directory.CreateDirectory(output);

@@ -32,7 +32,7 @@ namespace StructuresPayItemStandardBuilder.Tests
 
                 form.comboBoxMonth.Text = "June";
                 Assert.Equal("Applicable standards year: FY 2018-19", label.Text);
-                Assert.Equal("https://standards.example/docs/default-source/design/standardplans/2019/idx/", Get<string>(form, "uri1"));
+                Assert.Equal("https://standards.example/docs/default-source/design/standardplans/2019/idx/", Get<string>(form, "currentUri"));
 
                 form.comboBoxMonth.Text = "January";
                 form.comboBoxYear.Text = "2020";
