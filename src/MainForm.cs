@@ -30,7 +30,7 @@ namespace StructuresPayItemStandardBuilder
         List<string> payitems = new List<string>();
         /// <summary>
         /// Bridge nodes are recognised by this text prefix. Output file names are made by removing
-        /// "BRIDGE: " from the node text, so the two must stay equal.
+        /// it from the node text.
         /// </summary>
         private const string bridgeNodePrefix = "BRIDGE: ";
         /// <summary>
@@ -84,13 +84,13 @@ namespace StructuresPayItemStandardBuilder
             // The tree view is built here rather than in the designer, at fixed coordinates below
             // the project label.
             triStateTreeView = new TriStateTreeView();
-            triStateTreeView.Font = new System.Drawing.Font(Properties.Settings.Default.fontfamily, (float)Properties.Settings.Default.fontsize);
+            triStateTreeView.Font = new System.Drawing.Font(Properties.Settings.Default.fontfamily, Properties.Settings.Default.fontsize);
            
             triStateTreeView.AutoSize = true;
             triStateTreeView.Location = new Point(12, 95);
             triStateTreeView.Name = "triStateTreeView";
             triStateTreeView.Size = new System.Drawing.Size(755, 330);
-            triStateTreeView.Anchor = (AnchorStyles)(AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right);
+            triStateTreeView.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             triStateTreeView.TabIndex = 0;
             this.Controls.Add(triStateTreeView);
 
@@ -659,7 +659,6 @@ namespace StructuresPayItemStandardBuilder
                 lblStatus.Text = "Generating Bridge PDF files";
 
                 BuildBridgePDFList(triStateTreeView);
-                List<string> standardNumbersMissingFiles = new List<string>();
                 // Output goes to the folder named in textBoxPDFFilename, as one PDF and one list
                 // file per bridge. The crosswalk goes in only when it was downloaded.
                 MergePDFs(bridgePDFList, this.standardsList, textBoxPDFFilename.Text, filenames, prependPDFFilenames, appendPDFFilenames, crosswalkPath, includeCrosswalk);
@@ -785,17 +784,6 @@ namespace StructuresPayItemStandardBuilder
                 {
                     if (standardNode.Checked)
                     {
-                        int pos = 0;
-                        pos = standardNode.Name.IndexOf(":");
-                        if (pos >= 0)
-                        {
-                            string stdNoIso = standardNode.Name.Substring(0, pos);
-                        }
-                        else
-                        {
-                            string stdNoIso = standardNode.Name;
-                        }
-                        
                         if (!kvp.Value.Contains(standardNode.Text))
                         {
                             kvp.Value.Add(standardNode.Text);
@@ -831,7 +819,7 @@ namespace StructuresPayItemStandardBuilder
         {
             bool result = true;
             string targetPdfName = pdfFolderName + "\\" + kvp.Key + ".pdf";
-            targetPdfName = targetPdfName.Replace("BRIDGE: ", "");
+            targetPdfName = targetPdfName.Replace(bridgeNodePrefix, "");
             // Sorting in place also fixes the order later used by CreateStandardNumberTextFile.
             kvp.Value.Sort();
             using (FileStream stream = new FileStream(targetPdfName, FileMode.Create))
@@ -900,7 +888,7 @@ namespace StructuresPayItemStandardBuilder
         public static void CreateStandardNumberTextFile(KeyValuePair<string, List<string>> kvp, List<StructuresStandard> standardslist, string pdfFolderName, IEnumerable<string> fileNames, bool IncludeCrosswalk = false)
         {
             string textFilename = pdfFolderName + "\\" + kvp.Key + ".txt";
-            textFilename = textFilename.Replace("BRIDGE: ", "");
+            textFilename = textFilename.Replace(bridgeNodePrefix, "");
             kvp.Value.Sort();
             List<string> copyList = new List<string>();
             if (IncludeCrosswalk)
@@ -926,7 +914,7 @@ namespace StructuresPayItemStandardBuilder
             {
                 foreach (string member in copyList)
                 {
-                    outputFile.WriteLine(member.ToString());
+                    outputFile.WriteLine(member);
                 }
             }
         }
@@ -970,14 +958,12 @@ namespace StructuresPayItemStandardBuilder
             {
                 if (Path.GetFileName(fileName) == (stdNumber + ".pdf").PadLeft(9, '0'))
                 {
-                    string tempFilename = fileName;
                     try
                     {
-                        tempFilename.Replace(@"\\", "");
-                        var f = new FileInfo(tempFilename);
+                        var f = new FileInfo(fileName);
                         if (f.Exists)
                         {
-                            return tempFilename;
+                            return fileName;
                         }
                     }
                     catch
@@ -997,8 +983,6 @@ namespace StructuresPayItemStandardBuilder
         public static string GetStandardNumber(string strNumber)
         {
             int pos1 = strNumber.IndexOf(":");
-            int pos2 = strNumber.LastIndexOf(@"\");
-            int pos3 = strNumber.ToLower().LastIndexOf(".pdf");
             if (pos1 > 0)
             {
                 return strNumber.Substring(0, pos1);
@@ -1285,7 +1269,7 @@ namespace StructuresPayItemStandardBuilder
                         {
                             foreach (var item in listBoxCustomStandards.SelectedItems)
                             {
-                                StructuresStandard stdrd = new StructuresStandard(this.CustomPayitemString, item.ToString(), string.Empty, CustomStandardDescription); ;
+                                StructuresStandard stdrd = new StructuresStandard(this.CustomPayitemString, item.ToString(), string.Empty, CustomStandardDescription);
                                 customPayItem.standardsList.Add(stdrd);
                                 InsertCustomStandardNode(bridgeNumber, item.ToString());
                             }
@@ -1300,7 +1284,7 @@ namespace StructuresPayItemStandardBuilder
                         p.standardsList = new List<StructuresStandard>();
                         foreach (var item in listBoxCustomStandards.SelectedItems)
                         {
-                            StructuresStandard stdrd = new StructuresStandard(p.payItemNumber, item.ToString(), string.Empty, CustomStandardDescription); ;
+                            StructuresStandard stdrd = new StructuresStandard(p.payItemNumber, item.ToString(), string.Empty, CustomStandardDescription);
                             p.standardsList.Add(stdrd);
                             InsertCustomStandardNode(bridgeNumber, item.ToString());
                         }                        

@@ -30,14 +30,14 @@ namespace StructuresPayItemStandardBuilder
             string payItemNumber, payItemDescription, payItemBridgeNumber;
 
             projectID = "Project ID not found";
-            foreach (XElement proposalHeaderInfo in payItemProposalXML.Elements("HeaderInfo").Select(hi => hi))
+            foreach (XElement proposalHeaderInfo in payItemProposalXML.Elements("HeaderInfo"))
             {
                 // Element returns null for a missing child, so .Value throws and the previous
                 // projectID is kept.
                 try{projectID = proposalHeaderInfo.Element("PCN").Value.Trim();}catch(Exception){}
             }
 
-            foreach (XElement proposalSectionsItems in payItemProposalXML.Elements("ProposalSectionsItems").Select(pi => pi))
+            foreach (XElement proposalSectionsItems in payItemProposalXML.Elements("ProposalSectionsItems"))
             {
                 // Items missing EIITEM or IDESCR are skipped, and so are items where either is
                 // empty (checked below).

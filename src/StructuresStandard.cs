@@ -64,13 +64,12 @@ namespace StructuresPayItemStandardBuilder
                         bool done = false;
                         while(done==false)
                         {
-                            string addStandardNumber = (string)row.Cell(i).Value;
+                            string addedStandardNumber = (string)row.Cell(i).Value;
                             // The triplets stop at the first one lacking a number or legacy number, or
                             // whose number contains "delete". Later filled triplets in the row are
                             // ignored. The description may be empty.
-                            if ((string)row.Cell(i).Value != "" && (string)row.Cell(i + 1).Value != "" && !addStandardNumber.ToLower().Contains("delete"))
+                            if (addedStandardNumber != "" && (string)row.Cell(i + 1).Value != "" && !addedStandardNumber.ToLower().Contains("delete"))
                             {
-                                string addedStandardNumber = (string)row.Cell(i).Value;
                                 string addedLegacyStandardNumber = (string)row.Cell(i + 1).Value;
                                 string addedStandardDescription = (string)row.Cell(i + 2).Value;
                                 numberDescription = addedStandardNumber + ": " + addedStandardDescription;
