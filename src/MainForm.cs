@@ -682,17 +682,13 @@ namespace StructuresPayItemStandardBuilder
                     System.Diagnostics.Process.Start("explorer", folder);
                 }
                 catch (Exception ex) { }
-
-                // Runs after MergePDFs, because the merge reads these files.
-                DeleteTemporaryPDFFiles(filenames);
-                progressBar1.Visible = false;
             }
-            catch (Exception ex)
+            finally
             {
-                // buttonProcess_Click shows the error; the temp files and the progress bar go first.
+                // Runs after MergePDFs, because the merge reads these files. On an error this runs
+                // before buttonProcess_Click shows it.
                 DeleteTemporaryPDFFiles(filenames);
                 progressBar1.Visible = false;
-                throw;
             }
         }
 
